@@ -34,7 +34,6 @@ namespace WindowsFormsApplication1 {
             if( !size.IsEmpty && !image.Size.IsEmpty && image.Width > size.Width ) {
                 double scale = (double)image.Width / size.Width;
                 Size newSize = size;
-                scale = ((double)image.Width) / size.Width;
                 // Height follows the width ratio, e.g. 1600x1200 to width 400 gives scale 4 and
                 // height 300; the size's own height is ignored.
                 newSize.Height = ( int )( image.Height / scale );
